@@ -24,9 +24,10 @@ public class ShopPrice : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("OBJECTBUY" + numb) != 1)
 			{
-				// DAYDOG counts runs while LASTDAY matches. The item unlocks when the count equals
-				// price, and any other LASTDAY restarts it at 1.
-				if ((DateTime.Now.DayOfYear + 1 == PlayerPrefs.GetInt("LASTDAY")) ||
+				// DAYDOG counts the shop's openings while LASTDAY is today or the day before, so it
+				// builds over days in a row. The item unlocks when the count equals price, and an
+				// older LASTDAY restarts it at 1.
+				if ((DateTime.Now.DayOfYear - 1 == PlayerPrefs.GetInt("LASTDAY")) ||
 					(DateTime.Now.DayOfYear == PlayerPrefs.GetInt("LASTDAY")))
 				{
 					PlayerPrefs.SetInt("LASTDAY", DateTime.Now.DayOfYear);
