@@ -32,7 +32,7 @@ namespace UnityEngine
 		static int frame;
 		static float fixedTime;
 
-		/// <summary>A fresh start: the player prefs from their file, time, input and sign-in at rest, no scene.</summary>
+		/// <summary>A fresh start: the player prefs from their file, time, input and leaderboards at rest, no scene.</summary>
 		public static void Boot (string prefsFile)
 		{
 			PlayerPrefs.Load(prefsFile);
@@ -44,7 +44,6 @@ namespace UnityEngine
 			Input.mousePosition = new Vector3(0, 0, 0);
 			Input.held = Input.down = Input.up = false;
 			destroyQueue.Clear();
-			Social.localUser = new LocalUser();
 			Social.boards.Clear();
 			Clear();
 		}
@@ -140,8 +139,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour behaviour in Live())
 					Call(behaviour, "FixedUpdate");
 			foreach (MonoBehaviour behaviour in Live())
-				if (behaviour)
-					Call(behaviour, "Update");
+				Call(behaviour, "Update");
 			foreach (Routine routine in routines.ToArray())
 				if (!routine.owner)
 					routines.Remove(routine);

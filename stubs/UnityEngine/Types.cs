@@ -187,11 +187,8 @@ namespace UnityEngine
 
 	public class LocalUser
 	{
-		public bool authenticated;
-
 		public void Authenticate (Action<bool> callback)
 		{
-			authenticated = true;
 			Host.Say("signed in");
 			callback(true);
 		}
