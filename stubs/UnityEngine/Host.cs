@@ -28,6 +28,7 @@ namespace UnityEngine
 		internal static List<Object> destroyQueue = new List<Object>();
 		internal static string pendingLevel;
 		static List<Routine> routines = new List<Routine>();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool building;
 		static int frame;
 		static float fixedTime;
@@ -89,7 +90,9 @@ namespace UnityEngine
 
 		static bool Call (MonoBehaviour behaviour, string method)
 		{
-			MethodInfo info = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			(Type, string) key = (behaviour.GetType(), method);
+			if (!methods.TryGetValue(key, out MethodInfo info))
+				methods[key] = info = key.Item1.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (info == null)
 				return false;
 			if (info.Invoke(behaviour, null) is IEnumerator routine)
