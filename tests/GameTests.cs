@@ -187,8 +187,8 @@ public class GameTests
 		Screen.Clear();
 		Click("OPENBOARD");
 		Host.Run(2);
-		Assert.Equal(new[] { "scene LEADERBOARD", "text Place1: 1. 9", "text Place2: 2. 7", "text Place3: 3. 5" }, Screen.SkipWhile(l => !l.StartsWith("scene")));
-		Assert.Equal(0, Host.Find<LeaderBoardLoad>().ScoreListScore[3].color.a);
+		Assert.Equal(new[] { "scene LEADERBOARD", "text Place1: 1. 9", "text Place2: 2. 7", "text Place3: 3. 5", "color Place4: 1 1 1 0" },
+			Screen.SkipWhile(l => !l.StartsWith("scene")).Take(5));
 		Click("OPENGAME");
 		Host.Run(1);
 		Assert.Equal("Global", Application.loadedLevelName);

@@ -61,12 +61,34 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		public Mesh mesh;
+		Mesh shown;
+
+		public Mesh mesh
+		{
+			get { return shown; }
+			set
+			{
+				if (value != shown)
+					Host.Say("mesh " + gameObject.name + ": " + value.name);
+				shown = value;
+			}
+		}
 	}
 
 	public class MeshRenderer : Component
 	{
-		public Material material;
+		Material shown;
+
+		public Material material
+		{
+			get { return shown; }
+			set
+			{
+				if (value != shown)
+					Host.Say("material " + gameObject.name + ": " + value.name);
+				shown = value;
+			}
+		}
 	}
 
 	public class SpriteRenderer : Component

@@ -3,6 +3,7 @@
 // that the game's scripts and the host loop call.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -36,6 +37,12 @@ namespace UnityEngine
 		public Color (float r, float g, float b) : this(r, g, b, 1) {}
 
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+		/// <summary>"r g b a", as the host prints a colour.</summary>
+		public override string ToString ()
+		{
+			return string.Join(" ", new[] { r, g, b, a }.Select(f => f.ToString(CultureInfo.InvariantCulture)));
+		}
 	}
 
 	public static class Mathf

@@ -1,11 +1,27 @@
 // Stand-in for Unity's UI (UnityEngine.UI) and the SceneManagement namespace: only the members that the
-// game's scripts and the host loop call. Text and Image print their changes.
+// game's scripts and the host loop call. Text and Image print their changes, colours included.
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
+	/// <summary>What Text and Image share: their colour.</summary>
+	public class Graphic : Behaviour
+	{
+		Color tint = new Color(1, 1, 1);
+
+		public Color color
+		{
+			get { return tint; }
+			set
+			{
+				if (!value.Equals(tint))
+					Host.Say("color " + gameObject.name + ": " + value);
+				tint = value;
+			}
+		}
+	}
+
+	public class Text : Graphic
 	{
 		string shown = "";
-		public Color color = new Color(1, 1, 1);
 
 		public string text
 		{
@@ -19,10 +35,9 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Image : Behaviour
+	public class Image : Graphic
 	{
 		Sprite shown;
-		public Color color = new Color(1, 1, 1);
 
 		public Sprite sprite
 		{
