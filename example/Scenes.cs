@@ -136,9 +136,8 @@ public static class Scenes
 		server.shopPriceRecord = priceRecord;
 		server.floorArr = new GameObject[0];
 
-		// SEARCHFLOOR starts from the first tile found, so the row is made from the farthest tile on.
 		server.floorStart = Slide(Obj("StartFloor"), TileZ(0)).transform;
-		for (int tile = Row.Length; tile >= 1; tile--)
+		for (int tile = 1; tile <= Row.Length; tile++)
 		{
 			GameObject floor = Obj("Tile" + tile);
 			floor.tag = "Floor";

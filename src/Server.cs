@@ -112,7 +112,8 @@ public class Server: MonoBehaviour
 				{
 				if (floorArr[i].transform.position.z < cube.position.z)
 					{
-					if (floorArr[i].transform.position.z > obj.transform.position.z)
+					// A first tile that lies ahead of the cube gives way to any tile behind it.
+					if (floorArr[i].transform.position.z > obj.transform.position.z || obj.transform.position.z >= cube.position.z)
 						{
 						obj = floorArr[i];
 						}
