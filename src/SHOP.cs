@@ -189,7 +189,7 @@ public class SHOP : MonoBehaviour
                             }
                         }
                     }
-                    else if (x < 0)
+                    else if (x > 0)
                     {
                         finPos = 0.65f;
                         var leftColor = leftButtSpr.color;
@@ -204,6 +204,9 @@ public class SHOP : MonoBehaviour
                         // The last slot sits at (max-1) * -5 + 0.65. For max 13 that is -59.35,
                         // the same value BOX13 uses.
                         finPos = (max - 1) * -5 + 0.65f;
+                        arrPos = (byte) (max - 1);
+                        skinsArr[arrPos].SendMessage("GiveMeYourPriceBitch");
+                        StartCoroutine_Auto(SETPRICE());
                         var leftColor = leftButtSpr.color;
                         leftColor.a = 1;
                         leftButtSpr.color = leftColor;

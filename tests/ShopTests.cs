@@ -105,6 +105,14 @@ public class ShopTests
 		Assert.Equal(2, shop.arrPos);
 		Assert.True(Shown("text Price: 10 CRYSTALS"));
 		Assert.Equal(-9.35f, shop.camPos.position.z, 0.01f);
+		Click("BOX12");
+		Host.Run(2);
+		Host.Mouse(100, 1000, true);
+		Host.Mouse(320, 1000, true);
+		Host.Mouse(320, 1000, false);
+		Host.Run(2);
+		Assert.Equal(12, shop.arrPos);
+		Assert.Equal(-59.35f, shop.camPos.position.z, 0.01f);
 	}
 
 	[Theory]
