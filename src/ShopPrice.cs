@@ -27,7 +27,7 @@ public class ShopPrice : MonoBehaviour
 				// DAYDOG counts the shop's openings while LASTDAY is today or the day before, so it
 				// builds over days in a row. The item unlocks when the count equals price, and an
 				// older LASTDAY restarts it at 1.
-				if ((DateTime.Now.DayOfYear - 1 == PlayerPrefs.GetInt("LASTDAY")) ||
+				if ((DateTime.Now.AddDays(-1).DayOfYear == PlayerPrefs.GetInt("LASTDAY")) ||
 					(DateTime.Now.DayOfYear == PlayerPrefs.GetInt("LASTDAY")))
 				{
 					PlayerPrefs.SetInt("LASTDAY", DateTime.Now.DayOfYear);

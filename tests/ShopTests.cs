@@ -120,7 +120,7 @@ public class ShopTests
 	[InlineData(2, 7, 0, 1)]
 	public void DayStreakSkinUnlocksOnlyOverDaysInARow (int daysBack, int count, int bought, int countAfter)
 	{
-		Start("SHOP_SKINS", ("LASTDAY", DateTime.Now.DayOfYear - daysBack), ("DAYDOG", count));
+		Start("SHOP_SKINS", ("LASTDAY", DateTime.Now.AddDays(-daysBack).DayOfYear), ("DAYDOG", count));
 		Assert.Equal(bought, PlayerPrefs.GetInt("OBJECTBUY12"));
 		Assert.Equal(countAfter, PlayerPrefs.GetInt("DAYDOG"));
 	}
