@@ -30,7 +30,7 @@ public partial class Axe : MonoBehaviour {
 			StartCoroutine(PAUSES());
 		}
 
-		// count runs 1 to 4: brighten, dim, brighten, dim; reaching 4 ends the flash. This runs
+		// count runs 1 to 4: brighten, dim, brighten, dim; reaching 5 ends the flash. This runs
 		// while timeScale is 0, so each step is per frame, not per time.
 		if (count > 0) { // если просыпаемся
 			if (count == 1 || count == 3) { // белим
@@ -47,7 +47,7 @@ public partial class Axe : MonoBehaviour {
 							GlowMaterial.GetColor("_EmissionColor").b));
 				if (GlowMaterial.GetColor("_EmissionColor").r < 0.4f)
 					count ++;
-			} if (count == 4) { // наконец покончили
+			} if (count == 5) { // наконец покончили
 				count = 0;
 				// Restores the time stopped in PAUSES before the player receives DEAD.
 				Time.timeScale = 1;
