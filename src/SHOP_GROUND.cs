@@ -38,15 +38,14 @@ public class SHOP_GROUND : MonoBehaviour
         if (numb > 1)
         {
             numb = (byte)(numb - 1);
-            // At the first option the left arrow is dimmed to half alpha; any other step left
-            // means the right arrow can no longer be at its end, so it is restored.
+            // At the first option the left arrow is dimmed to half alpha; any step left means the
+            // right arrow can no longer be at its end, so it is restored.
             if (numb == 1)
             {
                 Color source = leftButtSpr.color;
                 source.a = 0.5f;
                 leftButtSpr.color = source;
             }
-            else
             {
                 Color source2 = rightButtSpr.color;
                 source2.a = 1;
