@@ -442,11 +442,12 @@ public class SHOP : MonoBehaviour
 
     /// <summary>
     /// Drops the camera toward y 5.26 by a quarter of the remaining gap every 0.01 s. For example,
-    /// 9.26 goes to 8.26 and then to 7.51. The final assignment then snaps it exactly to 5.26.
+    /// 9.26 goes to 8.26 and then to 7.51. Within 0.01, where rounding would stall it, the final
+    /// assignment then snaps it exactly to 5.26.
     /// </summary>
     public IEnumerator Start()
     {
-        while (cameraPos.position.y > 5.26f)
+        while (cameraPos.position.y > 5.26f + 0.01f)
         {
             var pos = cameraPos.position;
             pos.y = cameraPos.position.y - (cameraPos.position.y - 5.26f) / 4;

@@ -362,8 +362,8 @@ public class SHOP_GROUND : MonoBehaviour
     public virtual IEnumerator Start()
     {
         // Eases the camera down by a quarter of the remaining distance each step, for example
-        // 10.28 to 9.28, then snaps to 6.28.
-        while (cameraPos.position.y > 6.28f)
+        // 10.28 to 9.28, until within 0.01, where rounding would stall it, then snaps to 6.28.
+        while (cameraPos.position.y > 6.28f + 0.01f)
         {
             cameraPos.position = new Vector3(cameraPos.position.x, cameraPos.position.y - (cameraPos.position.y - 6.28f) / 4, cameraPos.position.z);
             yield return new WaitForSeconds(0.01f);

@@ -448,12 +448,13 @@ public class Server: MonoBehaviour
 			canvasAnim.Play();
 			}
 		Time.timeScale = 1;
-		while (cameraPos.position.y > 6.28f)
+		while (cameraPos.position.y > 6.28f + 0.01f)
 			{
 			float a;
 			Vector3 b;
 			// Eases the camera down by a quarter of the remaining gap per step. For example, y 10
-			// becomes 9.07. The gap never reaches zero, so the final value is set exactly.
+			// becomes 9.07. The gap never reaches zero and rounding stalls it, so the loop stops
+			// within 0.01 and the final value is set exactly.
 			a = cameraPos.position.y - (cameraPos.position.y - 6.28f)/4;
 			b = cameraPos.position;
 			b.y = a;
