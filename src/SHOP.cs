@@ -223,10 +223,9 @@ public class SHOP : MonoBehaviour
                 camPos.position = pos;
             }
         }
-
-        // This easing also runs when the touch started below the 2.7 line, so the camera still
+        // This easing runs when the pointer is at or below the 2.7 line, so the camera still
         // settles after taps on the UI.
-        if (!Input.GetMouseButton(0))
+        else if (!Input.GetMouseButton(0))
         {
             var pos = camPos.position;
             pos.z = Mathf.Lerp(camPos.position.z, finPos, 0.1f);
