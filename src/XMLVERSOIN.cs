@@ -19,6 +19,9 @@ public class XMLVERSOIN : MonoBehaviour {
 		yield return www;
 		
 		var b0 = www.bytes;
+		// A failed download gives no bytes: the check is left undone, and UPDATE as it was.
+		if (b0.Length == 0)
+		yield break;
 		
 		//Borramos los primeros 2 Bytes (Caracteres especiales)
 		VersionBytes = new byte[Math.Max(b0.Length - 2, 0)];
