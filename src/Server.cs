@@ -336,15 +336,16 @@ public class Server: MonoBehaviour
 		PlayerPrefs.SetInt("MONEY", PlayerPrefs.GetInt("MONEY") + money);
 		// Zeroed right after banking, so the same coins are never added twice.
 		money =0;
+		// Play stops on every death, a new best or not.
+		deadUpd = true;
+		tapToStart = false;
+		moved = false;
+		Server.floorChild = null;
 		if (PlayerPrefs.GetInt("HIGHTSCORE") < counJump)
 			{
 			if (counJump != PlayerPrefs.GetInt("HIGHTSCORE"))
 				{
 				PlayerPrefs.SetInt("HIGHTSCORE", counJump);
-				deadUpd = true;
-				tapToStart = false;
-				moved = false;
-				Server.floorChild = null;
 				NEWSCORETextObj.enabled = true;
 				}
 			}
