@@ -568,6 +568,7 @@ public class Server: MonoBehaviour
 				{
 				Time.timeScale = oldTime;
 				pauseBackGraund.active = false;
+				counJumpText.gameObject.active = true;
 				}
 			else	{
 				oldTime = Time.timeScale;
