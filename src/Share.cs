@@ -13,21 +13,21 @@ public class @Share : MonoBehaviour
     {
         // GetInt gives 0 when "HIGHTSCORE" was never saved, so a new player shares a record of 0.
         // The key must match the one that stores the score.
-        Application.OpenURL((((((((("http://vk.com/share.php?" + "title=") + textMessege) + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?") + "&url=") + ApplicationLink)));
+        Application.OpenURL((((("http://vk.com/share.php?" + "title=") + Uri.EscapeDataString((((textMessege + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?"))) + "&url=") + Uri.EscapeDataString(ApplicationLink)));
     }
 
     public virtual void SHARETWITTER()
     {
-        Application.OpenURL((((((((("http://twitter.com/share?" + "text=") + textMessege) + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?") + "&url=") + ApplicationLink)));
+        Application.OpenURL((((("http://twitter.com/share?" + "text=") + Uri.EscapeDataString((((textMessege + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?"))) + "&url=") + Uri.EscapeDataString(ApplicationLink)));
     }
 
     public virtual void SHAREFACEBOOK()
     {
-        Application.OpenURL((((((((("http://www.facebook.com/sharer.php?s=100" + "&p[summary]=") + textMessege) + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?") + "&p[url]=") + ApplicationLink)));
+        Application.OpenURL((((("http://www.facebook.com/sharer.php?s=100" + "&p[summary]=") + Uri.EscapeDataString((((textMessege + " Мой рекорд ") + PlayerPrefs.GetInt("HIGHTSCORE")) + ", сможешь побить ?"))) + "&p[url]=") + Uri.EscapeDataString(ApplicationLink)));
     }
 
     /// <summary>
-    /// Appended as the url parameter of all three share links.
+    /// Appended, escaped, as the url parameter of all three share links.
     /// </summary>
     public string ApplicationLink;
 

@@ -201,7 +201,7 @@ public class GameTests
 		Click("SHAREVK");
 		Click("SHARETWITTER");
 		Click("SHAREFACEBOOK");
-		Assert.Equal(3, Screen.Count(l => l.StartsWith("open http") && l.Contains("Мой рекорд 42, сможешь побить ?") && l.Contains("YOUR_APP_PACKAGE_ID")));
+		Assert.Equal(3, Screen.Count(l => l.StartsWith("open http") && l.Contains(Uri.EscapeDataString("Мой рекорд 42, сможешь побить ?")) && l.Contains(Uri.EscapeDataString("details?id=YOUR_APP_PACKAGE_ID"))));
 		Click("SHOPDANIL");
 		Assert.True(Shown("open https://play.google.com/store/apps/dev?id=YOUR_DEVELOPER_ID"));
 		Click("QUIT");
