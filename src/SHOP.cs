@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class SHOP : MonoBehaviour
@@ -300,16 +299,16 @@ public class SHOP : MonoBehaviour
         {
             // OBJECTBUY<n> is 1 once owned. That makes buy 1 for an owned skin and 2 for one not
             // yet bought.
-            buy = (byte) (2 - PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos)));
+            buy = (byte) (2 - PlayerPrefs.GetInt("OBJECTBUY" + arrPos));
             if (buy == 2)
             {
-                priceText.text = RuntimeServices.op_Addition(price, " CRYSTALS");
+                priceText.text = price + " CRYSTALS";
                 if (PlayerPrefs.GetInt("MONEY") >= price)
                     buyText.text = "BUY";
                 else
                     buyText.text = "NOT ENOUGH CRYSTALS";
             }
-            else if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos)) == 1)
+            else if (PlayerPrefs.GetInt("OBJECTSET" + arrPos) == 1)
             {
                 buyText.text = "SET";
                 priceText.text = "OPENED";
@@ -323,7 +322,7 @@ public class SHOP : MonoBehaviour
         else if (tupe == 2)
             if (buy == 1)
             {
-                if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos)) == 1)
+                if (PlayerPrefs.GetInt("OBJECTSET" + arrPos) == 1)
                     buyText.text = "SET";
                 else
                     buyText.text = "APPLY";
@@ -331,8 +330,8 @@ public class SHOP : MonoBehaviour
             }
             else
             {
-                priceText.text = RuntimeServices.op_Addition(price, " SCORE");
-                buyText.text = RuntimeServices.op_Addition("YOUR SCORE ", PlayerPrefs.GetInt("HIGHTSCORE"));
+                priceText.text = price + " SCORE";
+                buyText.text = "YOUR SCORE " + PlayerPrefs.GetInt("HIGHTSCORE");
             }
     }
 
@@ -363,9 +362,9 @@ public class SHOP : MonoBehaviour
                     // All OBJECTSET flags are cleared before one is set, so at most one skin is
                     // marked as equipped. OBJECTSETSKIN records the same index.
                     for (int i = 0; i < skinsArr.Length; i++)
-                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", i), 0);
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+                        PlayerPrefs.SetInt("OBJECTSET" + i, 0);
+                    PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+                    PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
                     PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
                     OFFSETGAMEOPENABSOLUT();
                 }
@@ -375,9 +374,9 @@ public class SHOP : MonoBehaviour
                     buyText.text = "SET";
                     priceText.text = "OPENED";
                     for (int j = 0; j < skinsArr.Length; j++)
-                        PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", j), 0);
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+                        PlayerPrefs.SetInt("OBJECTSET" + j, 0);
+                    PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+                    PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
                     PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
                     OFFSETGAMEOPENABSOLUT();
                 }
@@ -387,9 +386,9 @@ public class SHOP : MonoBehaviour
                 buyText.text = "SET";
                 priceText.text = "OPENED";
                 for (int k = 0; k < skinsArr.Length; k++)
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", k), 0);
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+                    PlayerPrefs.SetInt("OBJECTSET" + k, 0);
+                PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+                PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
                 PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
                 OFFSETGAMEOPENABSOLUT();
             }
@@ -408,10 +407,10 @@ public class SHOP : MonoBehaviour
         // it stays shown.
         for (byte i = (byte) 0; i < shopPriceMoney.Length; i++)
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPMON", i), 1);
+                PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
         for (byte j = (byte) 0; j < shopPriceRecord.Length; j++)
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPSCORE", j), 1);
+                PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
         Application.LoadLevel(scenes[PlayerPrefs.GetInt("BackGroundSet")]);
     }
 
@@ -425,10 +424,10 @@ public class SHOP : MonoBehaviour
         buy = 0;
         for (byte i = (byte) 0; i < shopPriceMoney.Length; i++)
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPMON", i), 1);
+                PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
         for (byte j = (byte) 0; j < shopPriceRecord.Length; j++)
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPSCORE", j), 1);
+                PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
         Application.LoadLevel("SHOP_Selection");
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class SHOP_GROUND : MonoBehaviour
@@ -188,10 +187,10 @@ public class SHOP_GROUND : MonoBehaviour
         {
             // GROUNDBUY is stored as 1 once bought and read as 0 when missing, so buy is 1 for
             // owned and 2 for not yet bought; BUY and the tupe 2 branch depend on that mapping.
-            buy = (byte)(2 - PlayerPrefs.GetInt(RuntimeServices.op_Addition("GROUNDBUY", arrPos)));
+            buy = (byte)(2 - PlayerPrefs.GetInt("GROUNDBUY" + arrPos));
             if (buy == 2)
             {
-                priceText.text = RuntimeServices.op_Addition(price, " CRYSTALS");
+                priceText.text = price + " CRYSTALS";
                 if (PlayerPrefs.GetInt("MONEY") >= price)
                 {
                     buyText.text = "BUY";
@@ -201,7 +200,7 @@ public class SHOP_GROUND : MonoBehaviour
                     buyText.text = "NOT ENOUGH CRYSTALS";
                 }
             }
-            else if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("GROUNDSET", arrPos)) == 1)
+            else if (PlayerPrefs.GetInt("GROUNDSET" + arrPos) == 1)
             {
                 str = "SET";
                 buyText.text = str;
@@ -222,7 +221,7 @@ public class SHOP_GROUND : MonoBehaviour
             }
             if (buy == 1)
             {
-                if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("GROUNDSET", arrPos)) == 1)
+                if (PlayerPrefs.GetInt("GROUNDSET" + arrPos) == 1)
                 {
                     str = "SET";
                     buyText.text = str;
@@ -236,8 +235,8 @@ public class SHOP_GROUND : MonoBehaviour
             }
             else
             {
-                priceText.text = RuntimeServices.op_Addition(price, " SCORE");
-                buyText.text = RuntimeServices.op_Addition("YOUR SCORE ", PlayerPrefs.GetInt("HIGHTSCORE"));
+                priceText.text = price + " SCORE";
+                buyText.text = "YOUR SCORE " + PlayerPrefs.GetInt("HIGHTSCORE");
             }
         }
     }
@@ -271,10 +270,10 @@ public class SHOP_GROUND : MonoBehaviour
                 // applied.
                 for (int i = 0; i < GroundArr.Length; ++i)
                 {
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", i), 0);
+                    PlayerPrefs.SetInt("GROUNDSET" + i, 0);
                 }
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", arrPos), 1);
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDBUY", arrPos), 1);
+                PlayerPrefs.SetInt("GROUNDSET" + arrPos, 1);
+                PlayerPrefs.SetInt("GROUNDBUY" + arrPos, 1);
                 PlayerPrefs.SetInt("BackGroundSet", arrPos);
                 OFFSETGAMEOPENABSOLUT();
             }
@@ -286,10 +285,10 @@ public class SHOP_GROUND : MonoBehaviour
                 priceText.text = "OPENED";
                 for (int j = 0; j < GroundArr.Length; ++j)
                 {
-                    PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", j), 0);
+                    PlayerPrefs.SetInt("GROUNDSET" + j, 0);
                 }
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", arrPos), 1);
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDBUY", arrPos), 1);
+                PlayerPrefs.SetInt("GROUNDSET" + arrPos, 1);
+                PlayerPrefs.SetInt("GROUNDBUY" + arrPos, 1);
                 PlayerPrefs.SetInt("BackGroundSet", arrPos);
                 OFFSETGAMEOPENABSOLUT();
             }
@@ -300,10 +299,10 @@ public class SHOP_GROUND : MonoBehaviour
             priceText.text = "OPENED";
             for (int k = 0; k < GroundArr.Length; ++k)
             {
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", k), 0);
+                PlayerPrefs.SetInt("GROUNDSET" + k, 0);
             }
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDSET", arrPos), 1);
-            PlayerPrefs.SetInt(RuntimeServices.op_Addition("GROUNDBUY", arrPos), 1);
+            PlayerPrefs.SetInt("GROUNDSET" + arrPos, 1);
+            PlayerPrefs.SetInt("GROUNDBUY" + arrPos, 1);
             PlayerPrefs.SetInt("BackGroundSet", arrPos);
             OFFSETGAMEOPENABSOLUT();
         }
@@ -322,14 +321,14 @@ public class SHOP_GROUND : MonoBehaviour
         {
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
             {
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPMON", i), 1);
+                PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
             }
         }
         for (byte j = 0; j < shopPriceRecord.Length; ++j)
         {
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
             {
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPSCORE", j), 1);
+                PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
             }
         }
         // Loads the scene for the stored choice, so scenes must hold an entry for every index
@@ -346,14 +345,14 @@ public class SHOP_GROUND : MonoBehaviour
         {
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
             {
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPMON", i), 1);
+                PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
             }
         }
         for (byte j = 0; j < shopPriceRecord.Length; ++j)
         {
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
             {
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPSCORE", j), 1);
+                PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
             }
         }
         Application.LoadLevel("SHOP_Selection");

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public class ShopPrice_GROUND : MonoBehaviour
@@ -17,7 +16,7 @@ public class ShopPrice_GROUND : MonoBehaviour
   public virtual void Awake()
   {
     if (tupe == 1)
-      buy = (byte)(2 - PlayerPrefs.GetInt(RuntimeServices.op_Addition("GROUNDBUY", numb)));
+      buy = (byte)(2 - PlayerPrefs.GetInt("GROUNDBUY" + numb));
     // Type 2 unlocks when the saved high score is at least the price.
     if (tupe == 2 && PlayerPrefs.GetInt("HIGHTSCORE") >= price)
     {

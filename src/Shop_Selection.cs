@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public class Shop_Selection : MonoBehaviour
@@ -12,7 +11,7 @@ public class Shop_Selection : MonoBehaviour
   public virtual void Start()
   {
     // Shows 0 when MONEY was never saved.
-    money.text = RuntimeServices.op_Addition(PlayerPrefs.GetInt("MONEY"), String.Empty);
+    money.text = PlayerPrefs.GetInt("MONEY") + String.Empty;
   }
 
   public virtual void SKINS_OPEN()
