@@ -651,7 +651,4 @@ public class Server: MonoBehaviour
 		{
 		Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_PACKAGE_ID");
 		}
-	public virtual void Main()
-		{
-		}
 	}
