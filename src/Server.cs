@@ -67,29 +67,21 @@ public class Server: MonoBehaviour
 		
 	public virtual void UPSMALL()
 		{
-		if (cube.position.z <= -11)
-			{}
-		else	{
-		if (moved == false && deadZ == 0)
+		if (cube.position.z > -11 && moved == false && deadZ == 0)
 			{
 			floorArr = GameObject.FindGameObjectsWithTag("Floor");
 			jumpTupe = true;
 			SEARCHFLOOR();
 			}
 		}
-		}
 	public virtual void UPBIG()
 		{
-		if (cube.position.z <= -11)
-			{}
-		else	{
-		if (moved == false && deadZ == 0)
+		if (cube.position.z > -11 && moved == false && deadZ == 0)
 			{
 			floorArr = GameObject.FindGameObjectsWithTag("Floor");
 			jumpTupe = false;
 			SEARCHFLOOR();
 			}
-		}
 		}
 	/// <summary>
 	/// Picks the floor tile that lies behind the cube (lower z) with the highest z, i.e. the
@@ -97,7 +89,7 @@ public class Server: MonoBehaviour
 	/// </summary>
 	public virtual void SEARCHFLOOR()
 		{
-		tutorClick =(byte)( tutorClick + 1);
+		tutorClick++;
 		// Each tap adds 0.02 to speed until it reaches 8, so from the start speed of 3.5 that
 		// takes about 225 taps.
 		if (speed<8)
@@ -128,10 +120,9 @@ public class Server: MonoBehaviour
 		}
 	public virtual void CheckFloorFinal()
 		{
-		bool fm = true;
-		if (floorSmall == fm)
+		if (floorSmall)
 			{
-			if (jumpTupe == fm)
+			if (jumpTupe)
 				{
 				StartCoroutine_Auto(UPCUBE());
 				counJump = counJump + 1;
@@ -143,7 +134,7 @@ public class Server: MonoBehaviour
 				deadZ = 1.28f;
 				}
 			}
-		if (floorBig == fm)
+		if (floorBig)
 			{
 			if (jumpTupe == false)
 			{
@@ -171,8 +162,7 @@ public class Server: MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator UPCUBE()
 		{
-		bool fm = true;
-		if (tapToStart == fm)
+		if (tapToStart)
 			{
 			// Update reads speedInvers and drives the cube toward -z while this loop runs. x
 			// counts down from rotStep to 0 to drive the arc height.
@@ -183,12 +173,9 @@ public class Server: MonoBehaviour
 				yield return null;
 				}
 			speedInvers = false;
-			float a;
-			Vector3 b;
-			a = floorPos.position.z - deadZ;
-			b = cube.position;
-			b.z = a;
-			cube.position = b;
+			Vector3 position = cube.position;
+			position.z = floorPos.position.z - deadZ;
+			cube.position = position;
 			moved = false;
 				// A deadZ of zero means the jump type matched the tile.
 				if (deadZ == 0) 
@@ -198,8 +185,7 @@ public class Server: MonoBehaviour
 		}
 	public virtual void  Update()
 		{
-		bool fm = true;
-		if (tapToStart == fm)
+		if (tapToStart)
 			{
 			if (floorStart)
 				{
@@ -248,26 +234,22 @@ public class Server: MonoBehaviour
 				}
 			if ( moved == true)
 				{
-					float c;
 					// Height follows 0.635 + |1.5 sin(PI - StepSin*x)|. It is 0.635 at both ends
 					// and peaks at 2.135 halfway through the jump.
-					c = 0.635f + Mathf.Abs(1.5f * Mathf.Sin(Mathf.PI - StepSin*x));
-					Vector3 b;
-					b = cube.position;
-					b.y = c;
-					cube.position = b;
+					Vector3 position = cube.position;
+					position.y = 0.635f + Mathf.Abs(1.5f * Mathf.Sin(Mathf.PI - StepSin*x));
+					cube.position = position;
 				}
 			}
 		}
 	public virtual void  FixedUpdate()
 		{
-		bool fm = true;
 		
 		// On average, one fixed step in 1100 starts a camera swing. camRot blocks a second swing
 		// while one is running.
 		if (Random.Range(0, 1100) == 0)
 			{
-			if (tapToStart == fm)
+			if (tapToStart)
 				{
 				if (camRot == false)
 					{
@@ -314,12 +296,9 @@ public class Server: MonoBehaviour
 		cubeChild.SendMessage("DOWNCUBE");
 		while ( moved == false && cube != null && floorChild != null)
 			{
-			float a;
-			Vector3 b;
-			a = floorChild.position.y + 0.8682249f;
-			b = cube.position;
-			b.y = a;
-			cube.position = b;
+			Vector3 position = cube.position;
+			position.y = floorChild.position.y + 0.8682249f;
+			cube.position = position;
 			yield return new WaitForSeconds (0.01f);
 			}
 		}
@@ -355,12 +334,9 @@ public class Server: MonoBehaviour
 		while (cube.position.y > -7)
 			{
 			floorChild = null;
-			float a;
-			Vector3 b;
-			a = cube.position.y -  offdown;
-			b = cube.position;
-			b.y = a;
-			cube.position = b;
+			Vector3 position = cube.position;
+			position.y = cube.position.y -  offdown;
+			cube.position = position;
 			if (offdown < 0.7f)
 				{
 				offdown = offdown + 0.1f;
@@ -369,8 +345,7 @@ public class Server: MonoBehaviour
 			}
 		// Snaps to -7 before the second fall phase, because the first loop overshoots.
 		speed = 0;
-		Vector3 bottom;
-		bottom = cube.position;
+		Vector3 bottom = cube.position;
 		bottom.y = -7;
 		cube.position = bottom;
 		rotStep = 0;
@@ -379,12 +354,9 @@ public class Server: MonoBehaviour
 		while (cube.position.y > -30)
 			{
 			floorChild = null;
-			float a;
-			Vector3 b;
-			a = cube.position.y -  offdown;
-			b = cube.position;
-			b.y = a;
-			cube.position = b;
+			Vector3 position = cube.position;
+			position.y = cube.position.y -  offdown;
+			cube.position = position;
 			if (offdown < 0.7f)
 				{
 				offdown = offdown + 0.1f;
@@ -451,15 +423,12 @@ public class Server: MonoBehaviour
 		Time.timeScale = 1;
 		while (cameraPos.position.y > 6.28f + 0.01f)
 			{
-			float a;
-			Vector3 b;
 			// Eases the camera down by a quarter of the remaining gap per step. For example, y 10
 			// becomes 9.07. The gap never reaches zero and rounding stalls it, so the loop stops
 			// within 0.01 and the final value is set exactly.
-			a = cameraPos.position.y - (cameraPos.position.y - 6.28f)/4;
-			b = cameraPos.position;
-			b.y = a;
-			cameraPos.position = b;
+			Vector3 position = cameraPos.position;
+			position.y = cameraPos.position.y - (cameraPos.position.y - 6.28f)/4;
+			cameraPos.position = position;
 			yield return new WaitForSeconds (0.01f);
 			}
 		Vector3 camPos = cameraPos.position;
@@ -476,12 +445,9 @@ public class Server: MonoBehaviour
 		canvasAnim.Play();
 		while (cameraPos.position.y > -7)
 			{
-			float a;
-			Vector3 b;
-			a = cameraPos.position.y - offdowncam;
-			b = cameraPos.position;
-			b.y = a;
-			cameraPos.position = b;
+			Vector3 position = cameraPos.position;
+			position.y = cameraPos.position.y - offdowncam;
+			cameraPos.position = position;
 			if (offdowncam < 1)
 				{
 				offdowncam = offdowncam + 0.05f;
@@ -531,15 +497,10 @@ public class Server: MonoBehaviour
 		if (tapToStart==false)
 			{
 			tapToStart = true;
-			{
-			byte i;
-			i = 0;
-			while (i<menuBut.Length)
+			for (byte i = 0; i < menuBut.Length; i++)
 				{
 				menuBut[i].interactable = false;
-				i ++;
 				}
-			}
 			canvasAnim.clip = menuOutAnim;
 			canvasAnim.Play();
 			particle.playbackSpeed = 1;
@@ -561,8 +522,7 @@ public class Server: MonoBehaviour
 	/// </summary>
 	public virtual void  PAUSE()
 		{
-		bool fm = true;
-		if (tapToStart == fm)
+		if (tapToStart)
 			{
 			if (Time.timeScale <= 0.1f)
 				{
@@ -605,12 +565,9 @@ public class Server: MonoBehaviour
 		yield return new WaitForSeconds (0.2f);
 		while (cameraPos.position.y > -7)
 			{
-			float a;
-			Vector3 b;
-			a = cameraPos.position.y - offdowncam;
-			b = cameraPos.position;
-			b.y = a;
-			cameraPos.position = b;
+			Vector3 position = cameraPos.position;
+			position.y = cameraPos.position.y - offdowncam;
+			cameraPos.position = position;
 			if (offdowncam < 1)
 				{
 				offdowncam = offdowncam + 0.05f;
