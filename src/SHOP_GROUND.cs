@@ -96,30 +96,27 @@ public class SHOP_GROUND : MonoBehaviour
             // Fades the option one step to the right out, the current one in and the one to the
             // left out, moving 30% of the remaining gap each frame. At the ends arrPos + 1 or
             // arrPos - 1 falls outside the array and the exception is ignored.
-            float r = Mathf.Lerp(BackGroundArr[arrPos + 1].color.a, 0, 0.3f);
-            Color x = BackGroundArr[arrPos + 1].color;
-            x.a = r;
-            BackGroundArr[arrPos + 1].color = x;
+            Color color = BackGroundArr[arrPos + 1].color;
+            color.a = Mathf.Lerp(BackGroundArr[arrPos + 1].color.a, 0, 0.3f);
+            BackGroundArr[arrPos + 1].color = color;
         }
         catch (Exception)
         {
         }
         try
         {
-            float y = Mathf.Lerp(BackGroundArr[arrPos].color.a, 1, 0.3f);
-            Color z = BackGroundArr[arrPos].color;
-            z.a = y;
-            BackGroundArr[arrPos].color = z;
+            Color color = BackGroundArr[arrPos].color;
+            color.a = Mathf.Lerp(BackGroundArr[arrPos].color.a, 1, 0.3f);
+            BackGroundArr[arrPos].color = color;
         }
         catch (Exception)
         {
         }
         try
         {
-            float y = Mathf.Lerp(BackGroundArr[arrPos - 1].color.a, 0, 0.3f);
-            Color z = BackGroundArr[arrPos - 1].color;
-            z.a = y;
-            BackGroundArr[arrPos - 1].color = z;
+            Color color = BackGroundArr[arrPos - 1].color;
+            color.a = Mathf.Lerp(BackGroundArr[arrPos - 1].color.a, 0, 0.3f);
+            BackGroundArr[arrPos - 1].color = color;
         }
         catch (Exception)
         {
@@ -182,7 +179,6 @@ public class SHOP_GROUND : MonoBehaviour
         // Waits one frame so the GroundArr element messaged just before this coroutine started can
         // update the static price, tupe and buy before they are read here.
         yield return null;
-        string str;
         if (tupe == 1)
         {
             // GROUNDBUY is stored as 1 once bought and read as 0 when missing, so buy is 1 for
@@ -202,14 +198,12 @@ public class SHOP_GROUND : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("GROUNDSET" + arrPos) == 1)
             {
-                str = "SET";
-                buyText.text = str;
+                buyText.text = "SET";
                 priceText.text = "OPENED";
             }
             else
             {
-                str = "APPLY";
-                buyText.text = str;
+                buyText.text = "APPLY";
                 priceText.text = "OPENED";
             }
         }
@@ -223,13 +217,11 @@ public class SHOP_GROUND : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("GROUNDSET" + arrPos) == 1)
                 {
-                    str = "SET";
-                    buyText.text = str;
+                    buyText.text = "SET";
                 }
                 else
                 {
-                    str = "APPLY";
-                    buyText.text = str;
+                    buyText.text = "APPLY";
                 }
                 priceText.text = "OPENED";
             }
