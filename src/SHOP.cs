@@ -100,10 +100,10 @@ public class SHOP : MonoBehaviour
                 // offset and offset2 fix where the drag started, both on screen and for the
                 // camera. Each drag frame then moves the camera by how far the pointer has
                 // travelled since the press.
-                offset = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, (float) 0)).x;
+                offset = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, 0)).x;
                 offset2 = camPos.position.z;
                 // The press point is stored so that the release can tell a tap from a drag.
-                touchDownX = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, (float) 0)).x;
+                touchDownX = Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, 0)).x;
                 touchDownY = Camera.main.ScreenToWorldPoint(new Vector2(0, Input.mousePosition.y)).y;
             }
 
@@ -111,7 +111,7 @@ public class SHOP : MonoBehaviour
             {
                 // A tap means the release is at exactly the press point. Any movement at all makes
                 // it a drag.
-                if (touchDownX == Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, (float) 0)).x
+                if (touchDownX == Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, 0)).x
                     && touchDownY == Camera.main.ScreenToWorldPoint(new Vector2(0, Input.mousePosition.y)).y)
                 {
                     // A tap at or left of world x -7.35 steps right. A tap anywhere else steps
@@ -134,9 +134,9 @@ public class SHOP : MonoBehaviour
                 var pos = camPos.position;
                 // The camera eases 30% of the way to the finger each frame. posTarget keeps the
                 // unsmoothed target, so the snap uses where the finger actually ended.
-                pos.z = Mathf.Lerp(camPos.position.z, (-Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, (float) 0)).x + offset) * speedGlob + offset2, 0.3f);
+                pos.z = Mathf.Lerp(camPos.position.z, (-Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, 0)).x + offset) * speedGlob + offset2, 0.3f);
                 camPos.position = pos;
-                posTarget = (-Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, (float) 0)).x + offset) * speedGlob + offset2;
+                posTarget = (-Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, 0)).x + offset) * speedGlob + offset2;
             }
             else
             {
@@ -405,10 +405,10 @@ public class SHOP : MonoBehaviour
         buy = 0;
         // A SHOWSHOP flag is only ever set to 1 here and never cleared, so once an item is reached
         // it stays shown.
-        for (byte i = (byte) 0; i < shopPriceMoney.Length; i++)
+        for (byte i = 0; i < shopPriceMoney.Length; i++)
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
                 PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
-        for (byte j = (byte) 0; j < shopPriceRecord.Length; j++)
+        for (byte j = 0; j < shopPriceRecord.Length; j++)
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
                 PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
         Application.LoadLevel(scenes[PlayerPrefs.GetInt("BackGroundSet")]);
@@ -422,10 +422,10 @@ public class SHOP : MonoBehaviour
         price = 0;
         tupe = 0;
         buy = 0;
-        for (byte i = (byte) 0; i < shopPriceMoney.Length; i++)
+        for (byte i = 0; i < shopPriceMoney.Length; i++)
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
                 PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
-        for (byte j = (byte) 0; j < shopPriceRecord.Length; j++)
+        for (byte j = 0; j < shopPriceRecord.Length; j++)
             if (shopPriceRecord[j] <= PlayerPrefs.GetInt("HIGHTSCORE"))
                 PlayerPrefs.SetInt("SHOWSHOPSCORE" + j, 1);
         Application.LoadLevel("SHOP_Selection");
@@ -434,8 +434,8 @@ public class SHOP : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // Keeps the selected skin's animation looping by restarting it whenever it stops.
-        if (!skinsAnimArr[(int) arrPos].isPlaying)
-            skinsAnimArr[(int) arrPos].Play();
+        if (!skinsAnimArr[arrPos].isPlaying)
+            skinsAnimArr[arrPos].Play();
     }
 
     /// <summary>
