@@ -13,8 +13,7 @@ public partial class Axe : MonoBehaviour {
 	public byte count = 0; // что проигрывать в апдате
 
 	public void Start () { 
-		var cubeobj = GameObject.FindWithTag("Player");
-		cube = cubeobj.transform;
+		cube = GameObject.FindWithTag("Player").transform;
 	}
 
 	public void Update () {

@@ -12,8 +12,7 @@ public partial class MoneyServer : MonoBehaviour {
 	public Transform cam;
 
 	public IEnumerator Start () { 
-		var cubeobj = GameObject.FindWithTag("Player");
-		cube = cubeobj.transform;
+		cube = GameObject.FindWithTag("Player").transform;
 		cam = GameObject.FindWithTag("MainCamera").transform;
 		// Runs the coin particles fast for 0.1 seconds so they appear already under way, then
 		// returns to normal speed.

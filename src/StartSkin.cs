@@ -16,13 +16,12 @@ public class StartSkin : MonoBehaviour {
 	public void Awake () {
 	// One index picks the mesh, material and yaw, so all three arrays need at least skinsArr's
 	// length.
-	byte tmp = (byte)UnityEngine.Random.Range(0,skinsArr.Length);
+	int skin = UnityEngine.Random.Range(0,skinsArr.Length);
 
-	cubeSkin.mesh = skinsArr[tmp];
-	cubeSkinMat.material = skinsMatArr[tmp];
-		int tmp2 = AngleArr[tmp];
+	cubeSkin.mesh = skinsArr[skin];
+	cubeSkinMat.material = skinsMatArr[skin];
 		Vector3 localEulerAngles = cubeTr.eulerAngles;
-		localEulerAngles.y = tmp2;
+		localEulerAngles.y = AngleArr[skin];
 		cubeTr.eulerAngles = localEulerAngles;
 	}
 

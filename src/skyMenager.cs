@@ -9,17 +9,17 @@ public class skyMenager : MonoBehaviour {
     /// </summary>
     public void START () 
     {
-        foreach(GameObject ua in skyArr)
+        foreach(GameObject sky in skyArr)
         {
-            ua.SetActive(true);
+            sky.SetActive(true);
         }
 	}
 
     public void STOP()
     {
-        foreach (GameObject ua in skyArr)
+        foreach (GameObject sky in skyArr)
         {
-            ua.SetActive(false);
+            sky.SetActive(false);
         }
     }
 }
