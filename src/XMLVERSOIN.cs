@@ -18,25 +18,22 @@ public class XMLVERSOIN : MonoBehaviour {
 		
 		yield return www;
 		
-		var b0 = www.bytes;
+		var downloaded = www.bytes;
 		// A failed download gives no bytes: the check is left undone, and UPDATE as it was.
-		if (b0.Length == 0)
+		if (downloaded.Length == 0)
 		yield break;
 		
 		//Borramos los primeros 2 Bytes (Caracteres especiales)
-		VersionBytes = new byte[Math.Max(b0.Length - 2, 0)];
+		VersionBytes = new byte[Math.Max(downloaded.Length - 2, 0)];
 		// The first two downloaded bytes are skipped; a response under two bytes leaves the array
 		// empty.
-		for(int i = 0; i < b0.Length; i++)
-		if(i < b0.Length - 2)
-		VersionBytes[i] = b0[i+2];
+		for(int i = 0; i < downloaded.Length; i++)
+		if(i < downloaded.Length - 2)
+		VersionBytes[i] = downloaded[i+2];
 		
-		
-		//Texto para poder meterlo en un archivo byte[]
-		var text = versionGame;
 		
 		//Metemos el texto en el otro archivo.
-		VersionGameBytes = System.Text.Encoding.Unicode.GetBytes(text);
+		VersionGameBytes = System.Text.Encoding.Unicode.GetBytes(versionGame);
 		
 		//Comparamos los archivos.
 		if(!VersionBytes.SequenceEqual(VersionGameBytes))
